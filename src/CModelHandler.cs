@@ -79,10 +79,9 @@ namespace modelhandler {
         private void Initialize(string installPath) {
             try {
                 if (mxmldcoMHXmlDoc == null) {
-                    // The document is assigned before it is filled, so if decoding or parsing
-                    // fails, later instances find it non-null and skip loading with an empty
-                    // document.
-                    mxmldcoMHXmlDoc = new XmlDocument();
+                    // The document becomes the shared one only once it has loaded, so after a
+                    // failed load a later instance loads again.
+                    XmlDocument xmlDoc = new XmlDocument();
 
                     CEncDecBase64 objclsEncdecBase64 = new CEncDecBase64();
                     if (null == objclsEncdecBase64) {
@@ -103,7 +102,8 @@ namespace modelhandler {
                             enOperationStatus = CEncDecBase64.smethod_1(CEncDecBase64.CodecOperation.DECODE, ref TextContent);
 
                             XmlTextReader objxmltxtrdr = new XmlTextReader(new StringReader(TextContent));
-                            mxmldcoMHXmlDoc.Load(objxmltxtrdr);
+                            xmlDoc.Load(objxmltxtrdr);
+                            mxmldcoMHXmlDoc = xmlDoc;
                         } catch {
                             custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x479, this.GetType().ToString(), "CDeviceInfo", System.Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                             throw oEx;
@@ -471,9 +471,7 @@ namespace modelhandler {
         /// </summary>
         public void GetRadioClass(string radioType, out string radioClass) {
             radioClass = String.Empty;
-            // This path is relative to the document node, so it matches only when CLASS is the
-            // root element.
-            string xpathExpression = "CLASS[@type='" + radioType + "']";
+            string xpathExpression = "//CLASS[@type='" + radioType + "']";
 
             XmlNode radioTypeNode = mxmldcoMHXmlDoc.SelectSingleNode(xpathExpression);
 

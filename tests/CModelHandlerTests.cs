@@ -168,4 +168,18 @@ public class CModelHandlerTests
         AssertCode(0x423, () => handler.GetProductName("M400", "EU", ref productName));
         AssertCode(0x4B9, () => handler.GetRepeaterType("X1"));
     }
+
+    [Fact]
+    public void AfterAFailedLoadAHandlerOnTheRightFolderAnswers() {
+        Unload();
+        AssertCode(0x430, () => new CModelHandler(Path.Combine(InstallPath, "missing")));
+        Assert.True(new CModelHandler(InstallPath).IsValidModelNumber("P100"));
+    }
+
+    [Fact]
+    public void GetRadioClassTakesAClassName() {
+        string radioClass;
+        Handler().GetRadioClass("MOBILE", out radioClass);
+        Assert.Equal("MOBILE", radioClass);
+    }
 }

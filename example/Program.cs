@@ -24,8 +24,6 @@ public static class Program
             handler.GetRadioType(modelNumber, ref radioClass);
             XmlNodeList features;
             handler.GetCFSFeature(modelNumber, out features);
-            string productName = string.Empty;
-            handler.GetProductName(modelNumber, args[1], ref productName);
 
             Console.WriteLine("Product type:       " + handler.ProductType);
             Console.WriteLine("Model type:         " + info.ModelType);
@@ -41,6 +39,8 @@ public static class Program
             foreach (XmlNode feature in features) {
                 Console.WriteLine("CFS feature:        " + feature.InnerText);
             }
+            string productName = string.Empty;
+            handler.GetProductName(modelNumber, args[1], ref productName);
             Console.WriteLine("Product name (" + args[1] + "): " + productName);
             return 0;
         } catch (CCustomException ex) {

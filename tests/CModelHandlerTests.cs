@@ -27,16 +27,14 @@ public class CModelHandlerTests
     [Fact]
     public void FolderWithoutCatalogueGives0x430() {
         Unload();
-        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(folder);
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         AssertCode(0x430, () => new CModelHandler(folder));
     }
 
     [Fact]
     public void CatalogueThatIsNotBase64Gives0x479() {
         Unload();
-        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(folder);
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         File.WriteAllText(Path.Combine(folder, "modelinfo.lmx"), "not base64!");
         AssertCode(0x479, () => new CModelHandler(folder));
     }

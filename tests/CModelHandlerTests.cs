@@ -32,11 +32,12 @@ public class CModelHandlerTests
     }
 
     [Fact]
-    public void CatalogueThatIsNotBase64Gives0x479() {
+    public void CatalogueThatIsNotBase64Gives0x479AndIsNotKept() {
         Unload();
         string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         File.WriteAllText(Path.Combine(folder, "modelinfo.lmx"), "not base64!");
         AssertCode(0x479, () => new CModelHandler(folder));
+        Assert.True(new CModelHandler(InstallPath).IsValidModelNumber("P100"));
     }
 
     [Fact]

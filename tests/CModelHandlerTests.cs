@@ -25,10 +25,11 @@ public class CModelHandlerTests
     }
 
     [Fact]
-    public void FolderWithoutCatalogueGives0x430() {
+    public void FolderWithoutCatalogueGives0x430AndIsNotKept() {
         Unload();
         string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         AssertCode(0x430, () => new CModelHandler(folder));
+        Assert.True(new CModelHandler(InstallPath).IsValidModelNumber("P100"));
     }
 
     [Fact]
@@ -166,13 +167,6 @@ public class CModelHandlerTests
         AssertCode(0x401, () => new CModelHandler(InstallPath, "06ce7b7163c0456a845a6e13421f0ae4"));
         AssertCode(0x423, () => handler.GetProductName("M400", "EU", ref productName));
         AssertCode(0x4B9, () => handler.GetRepeaterType("X1"));
-    }
-
-    [Fact]
-    public void AfterAFailedLoadAHandlerOnTheRightFolderAnswers() {
-        Unload();
-        AssertCode(0x430, () => new CModelHandler(Path.Combine(InstallPath, "missing")));
-        Assert.True(new CModelHandler(InstallPath).IsValidModelNumber("P100"));
     }
 
     [Fact]

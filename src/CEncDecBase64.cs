@@ -34,7 +34,7 @@ namespace modelhandler {
         /// DECODE replaces content by the UTF-8 text of its base64; content that is not base64 is
         /// left as it was and gives FAILURE.
         /// </summary>
-        public static OperationStatus smethod_1(CodecOperation operation, ref string content) {
+        public static OperationStatus codec_operation(CodecOperation operation, ref string content) {
             try {
                 content = Encoding.UTF8.GetString(Convert.FromBase64String(content));
                 return OperationStatus.SUCCESS;

@@ -99,7 +99,7 @@ namespace modelhandler {
                             // returned by the decode is not checked, so bad content shows up only
                             // as an XML parse failure below.
                             objclsEncdecBase64.file_operation(installPath + "\\modelinfo.lmx", ref TextContent, false, CEncDecBase64.FileFormat.TEXT);
-                            enOperationStatus = CEncDecBase64.smethod_1(CEncDecBase64.CodecOperation.DECODE, ref TextContent);
+                            enOperationStatus = CEncDecBase64.codec_operation(CEncDecBase64.CodecOperation.DECODE, ref TextContent);
 
                             XmlTextReader objxmltxtrdr = new XmlTextReader(new StringReader(TextContent));
                             xmlDoc.Load(objxmltxtrdr);

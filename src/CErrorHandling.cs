@@ -27,7 +27,7 @@ namespace modelhandler {
                 // instead of returning false.
                 errorCode = uint.Parse(message.Substring(0, tabIndex), NumberFormatInfo.InvariantInfo);
             } catch {
-                CCustomException oEx = CDeviceInfo.HandleGeneralException(0x44E, this.GetType().ToString(), "CheckErrorCode", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                CCustomException oEx = CDeviceInfo.HandleGeneralException(0x44E, this.GetType().ToString(), "CheckErrorCode", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                 throw oEx;
             }
 

@@ -85,7 +85,7 @@ namespace modelhandler {
 
                     CEncDecBase64 objclsEncdecBase64 = new CEncDecBase64();
                     if (null == objclsEncdecBase64) {
-                        custom_exception.CCustomException oEx = new custom_exception.CCustomException(601u, this.GetType().ToString(), "CModelHandler", Environment.StackTrace.ToString((IFormatProvider)CultureInfo.InvariantCulture));
+                        custom_exception.CCustomException oEx = new custom_exception.CCustomException(601u, this.GetType().ToString(), "CModelHandler", Environment.StackTrace.ToString(CultureInfo.InvariantCulture));
                         throw oEx;
                     }
 
@@ -147,7 +147,7 @@ namespace modelhandler {
                 case "106F58B631044D63B41F0C0D7720758D":
                     return ProductTypeEnum.REUNION;
                 default:
-                    custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x401, this.GetType().ToString(), "GetProductType", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                    custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x401, this.GetType().ToString(), "GetProductType", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                     throw oEx;
             }
         }
@@ -164,7 +164,7 @@ namespace modelhandler {
 
                 //Get the modeltype using model number
                 if (!ValidateModel(modelNum, out modelType, out freqType, out powerLevel)) {
-                    custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                    custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                     throw oEx;
                 }
 
@@ -199,7 +199,7 @@ namespace modelhandler {
                 }
 
                 if (modelFound == false) {
-                    custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x423, this.GetType().ToString(), "GetProductName", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                    custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x423, this.GetType().ToString(), "GetProductName", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                     throw oEx;
                 }
             } catch (custom_exception.CCustomException cusEx) {
@@ -276,7 +276,7 @@ namespace modelhandler {
             XmlNode radioNode = mxmldcoMHXmlDoc.SelectSingleNode(xpathExpression);
 
             if (radioNode == null) {
-                custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                 throw oEx;
             }
 
@@ -290,7 +290,7 @@ namespace modelhandler {
             XmlNode modelNameNode = mxmldcoMHXmlDoc.SelectSingleNode(xpathExpression);
 
             if (modelNameNode == null) {
-                custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                 throw oEx;
             }
 
@@ -306,7 +306,7 @@ namespace modelhandler {
                 modelNameNode = modelNameNode.SelectSingleNode(xpathExpression);
 
                 if (modelNameNode == null) {
-                    custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                    custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                     throw oEx;
                 }
             }
@@ -354,7 +354,7 @@ namespace modelhandler {
             XmlNode radioNode = mxmldcoMHXmlDoc.SelectSingleNode(xpathExpression);
 
             if (radioNode == null) {
-                custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetTunerSubModel", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetTunerSubModel", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                 throw oEx;
             }
 
@@ -378,7 +378,7 @@ namespace modelhandler {
             XmlNode radioNode = mxmldcoMHXmlDoc.SelectSingleNode(xpathExpression);
 
             if (radioNode == null) {
-                custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetTunerSubFreqType", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                custom_exception.CCustomException oEx = CDeviceInfo.HandleGeneralException(0x402, this.GetType().ToString(), "GetTunerSubFreqType", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                 throw oEx;
             }
 
@@ -484,7 +484,7 @@ namespace modelhandler {
                     xpathExpression = "//RADIO/NAME[SUBNAME='" + radioType + "']/parent::*/parent::*[@type]";
                     radioTypeNode = mxmldcoMHXmlDoc.SelectSingleNode(xpathExpression);
                     if (radioTypeNode == null) {
-                        CCustomException oEx = CDeviceInfo.HandleGeneralException(0x401, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo));
+                        CCustomException oEx = CDeviceInfo.HandleGeneralException(0x401, this.GetType().ToString(), "GetRadioType", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
                         throw oEx;
                     }
                 }

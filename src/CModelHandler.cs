@@ -434,9 +434,7 @@ namespace modelhandler {
             }
 
             //All the CFS nodes are declared as children of the MODEL node's parent.
-            string xpathExpressionLoo = "./CFS";
-
-            featureList = modelNode.ParentNode.SelectNodes(xpathExpressionLoo);
+            featureList = modelNode.ParentNode.SelectNodes("./CFS");
         }
 
         /// <summary>
